@@ -52,7 +52,7 @@ namespace sablona
             chkVodorovne = Pridaj(new CheckBox(), 480, 94, 100, "Vodorovné");
             string[] sFarby = { "Okraj", "Pozadie", "Aktívne pozadie", "Aktívny text", "Text" };
             if (pomocna.gs_colors.Count == 0) pomocna.gs_colors.AddRange(new[] { "#6699cc", "#ddeeff", "#99ccff", "#cc0000", "#3366cc" });
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < sFarby.Length; i++)
             {
                 int n = i;
                 Button farba = Pridaj(new Button(), 370 + i % 3 * 128, 124 + i / 3 * 28, 123, sFarby[i]);
