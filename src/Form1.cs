@@ -136,7 +136,7 @@ namespace sablona
         {
             if (Chyba(pomocna.gs_sClassCode == "", "Zadajte triedu.")) return;
             Font pismo = fontDialog1.Font;
-            bool b = chkVodorovne.Checked;
+            bool bVodorovne = chkVodorovne.Checked;
             string sSirka = pomocna.gs_nWidth + "px";
             pomocna.gs_sHeaderChanged = pomocna.gs_sHeader.Replace("txtClass", pomocna.gs_sClassCode)
                 .Replace("txtFontfamily", pismo.Name).Replace("txtSize", pomocna.gs_nSize + "px")
@@ -144,9 +144,9 @@ namespace sablona
                 .Replace("txtBorderColor", pomocna.gs_colors[0]).Replace("txtBackground", pomocna.gs_colors[1])
                 .Replace("txtActiveBackground", pomocna.gs_colors[2]).Replace("txtActiveTextColor", pomocna.gs_colors[3])
                 .Replace("txtTextColor", pomocna.gs_colors[4]).Replace("txtWidth", sSirka).Replace("intWidth", sSirka)
-                .Replace("txtMarginLeft", "0px").Replace("horizontalWidth", "width: " + pomocna.gs_nWidth * (b ? pomocna.gs_listItemsAndSubitems.Count : 1) + "px;")
-                .Replace("horizontalHeight", b ? "height: " + pomocna.gs_nHeight + "px;" : "")
-                .Replace("floatHorizontal", b ? "float: left; width: " + sSirka + ";" : "");
+                .Replace("txtMarginLeft", "0px").Replace("horizontalWidth", "width: " + pomocna.gs_nWidth * (bVodorovne ? pomocna.gs_listItemsAndSubitems.Count : 1) + "px;")
+                .Replace("horizontalHeight", bVodorovne ? "height: " + pomocna.gs_nHeight + "px;" : "")
+                .Replace("floatHorizontal", bVodorovne ? "float: left; width: " + sSirka + ";" : "");
             string sKod = "<ul class=\"" + pomocna.gs_sClassCode + "\">\n";
             foreach (var polozka in pomocna.gs_listItemsAndSubitems)
                 sKod += Odkaz(polozka.Key) + "\n" + (polozka.Value.Count == 0 ? "" :
